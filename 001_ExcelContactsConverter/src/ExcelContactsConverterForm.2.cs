@@ -10,6 +10,7 @@ using log4net.Appender;
 using System.IO;
 using SysFramework.Tools;
 using Microsoft.Win32;
+using TORTEZA.VcardWriter;
 
 namespace ExcelContactsConverter
 {

@@ -19,8 +19,7 @@ namespace ExcelContactsConverter
 {
     public partial class ExcelContactsConverterForm : Form
     {
-        private readonly Hashtable m_CSVPARAM = new Hashtable();
-        private readonly Hashtable m_CSVheader_content = new Hashtable();
+        private DataTable dtResults;
 		
 		private void backgroundWorkerFileRead_DoWork(object sender, DoWorkEventArgs e)
         {

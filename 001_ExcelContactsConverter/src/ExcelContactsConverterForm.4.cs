@@ -12,6 +12,7 @@ using TORTEZA.WriterManager;
 using TORTEZA.Writer.SysWriterCommon;
 using System.Linq;
 using log4net;
+using TORTEZA.VcardWriter;
 #endregion
 
 namespace ExcelContactsConverter
@@ -72,6 +73,29 @@ namespace ExcelContactsConverter
             catch (Exception ex)
             {
                 m_objLogFile.Error("Excel Contacts Converter -> backgroundWorkerFileRead_RunWorkerCompleted()", ex);
+                m_objLogFile.Error("StackTrace: " + ex.StackTrace);
+            }
+        }
+
+        /// <summary>
+        /// Shows the spreadsheet that was read in place of the placeholder columns, with the number
+        /// of contacts, and leaves the wizard ready for Next.
+        /// </summary>
+        private void enableButtonsAfterExport()
+        {
+            try
+            {
+                progressBarFileRead.Visible = false;
+                dataGridView1.Rows.Clear();
+                dataGridView1.Columns.Clear();
+                dataGridView1.DataSource = dtResults;
+                lblRowCount.Text = "Total contacts: " + TotalItemCount;
+                lblRowCount.Visible = true;
+                btnNext.Enabled = true;
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("Excel Contacts Converter -> enableButtonsAfterExport()", ex);
                 m_objLogFile.Error("StackTrace: " + ex.StackTrace);
             }
         }

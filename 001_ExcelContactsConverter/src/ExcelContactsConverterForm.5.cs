@@ -13,7 +13,6 @@ namespace ExcelContactsConverter
     using System.Xml;
 
     using TORTEZA;
-    using TORTEZA.Contacts;
     using TORTEZA.GenericWriterClasses;
     using TORTEZA.MailExaminerCommon;
     using TORTEZA.SysMessagingItems;
@@ -24,7 +23,9 @@ namespace ExcelContactsConverter
 
     using SysFramework.Tools;
 
-    using SysWriterCommon;
+    using TORTEZA.Writer.SysWriterCommon;
+    using TORTEZA.VcardWriter;
+    using ExcelContactsConverter.UserControls;
 
     using iTextSharp.text;
     using iTextSharp.text.pdf;
@@ -576,7 +577,11 @@ namespace ExcelContactsConverter
                 foreach (string dir in dirs)
                 {
                     contactReader = new PdfReader(dir);
-                    copy.AddDocument(contactReader);
+                    for (int pageNumber = 1; pageNumber <= contactReader.NumberOfPages; pageNumber++)
+                    {
+                        page = copy.GetImportedPage(contactReader, pageNumber);
+                        copy.AddPage(page);
+                    }
                     // Freeing the reader after each document keeps memory use flat however many
                     // contacts there are.
                     copy.FreeReader(contactReader);
@@ -632,7 +637,7 @@ namespace ExcelContactsConverter
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnAutoMap_Click(object sender, EventArgs e)
         {
-            SysUtil.ShowAlert(strCompany, strProductName, "Only mactching fields will be mapped.Other fields you need to map manually.", Choice.Ok, IconType.Warning);
+            SysUtil.ShowAlert(strCompany, strProductName, "Only mactching fields will be mapped.Other fields you need to map manually.", Choice.OK, IconType.Warning);
             mappedBox.Items.Clear();
             try
             {

@@ -465,7 +465,7 @@ namespace ExcelContactsConverter
                         lblExportPercentage1.Text = textBoxSavingLocationPath.Text;
 
                         if (m_IsDemoVersion)
-                            SysUtil.ShowAlert(strCompany, strProductName, "This Demo Version will export only 25 items.", Choice.OKOnly, IconType.Information);
+                            SysUtil.ShowAlert(strCompany, strProductName, "This Demo Version will export only 25 items.", Choice.OK, IconType.Information);
 
                         backgroundWorkerExport.RunWorkerAsync();
                     }
@@ -578,7 +578,7 @@ namespace ExcelContactsConverter
                                 }
                                 else
                                 {
-                                    SysUtil.ShowAlert(strCompany, strProductName, "Mapping is not required for Standard CSV", Choice.OKOnly, IconType.Warning);
+                                    SysUtil.ShowAlert(strCompany, strProductName, "Mapping is not required for Standard CSV", Choice.OK, IconType.Warning);
                                 }
                             }
                             else

@@ -1,0 +1,139 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace ExcelContactsConverter.Tests
+{
+    /// <summary>
+    /// Drives the form as the program starts it: reads its controls and fields, calls its handlers,
+    /// and answers the message boxes that a job shows as a user would, by clicking their buttons.
+    /// </summary>
+    internal sealed class FormDriver : IDisposable
+    {
+        private const BindingFlags Members = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+        public readonly ExcelContactsConverterForm Form;
+        public readonly List<string> Shown = new List<string>();
+        private readonly Queue<string> m_answers = new Queue<string>();
+        private readonly Timer m_timer = new Timer { Interval = 50 };
+
+        public FormDriver()
+        {
+            Form = Program.CreateForm();
+            m_timer.Tick += AnswerMessageBox;
+            m_timer.Start();
+            Form.Show();
+            Application.DoEvents();
+        }
+
+        public T Get<T>(string p_strName)
+        {
+            return (T)typeof(ExcelContactsConverterForm).GetField(p_strName, Members).GetValue(Form);
+        }
+
+        public void Set(string p_strName, object p_value)
+        {
+            typeof(ExcelContactsConverterForm).GetField(p_strName, Members).SetValue(Form, p_value);
+        }
+
+        /// <summary>
+        /// Calls a method of the form; a handler gets (null, EventArgs.Empty) or the arguments given.
+        /// </summary>
+        public object Call(string p_strName, params object[] p_args)
+        {
+            MethodInfo method = typeof(ExcelContactsConverterForm).GetMethod(p_strName, Members);
+            if (p_args.Length == 0 && method.GetParameters().Length == 2)
+                p_args = new object[] { null, EventArgs.Empty };
+            return method.Invoke(Form, p_args);
+        }
+
+        /// <summary>
+        /// The next message boxes are answered with these buttons, in turn; one with no answer left is
+        /// answered with its first button.
+        /// </summary>
+        public FormDriver Answer(params string[] p_buttons)
+        {
+            foreach (string button in p_buttons)
+                m_answers.Enqueue(button);
+            return this;
+        }
+
+        private void AnswerMessageBox(object sender, EventArgs e)
+        {
+            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.GetType().Name == "MessageBoxForm").ToList())
+            {
+                Shown.Add((string)box.GetType().GetField("msgbox_text", Members).GetValue(box));
+                List<Button> buttons = box.Controls.OfType<Button>().ToList();
+                string answer = m_answers.Count > 0 ? m_answers.Dequeue() : buttons[0].Text;
+                buttons.First(b => b.Text.Replace("&", "") == answer).PerformClick();
+            }
+        }
+
+        /// <summary>
+        /// Selects the format's radio button and, for the options that its control offers, checks the
+        /// radio button with the given text.
+        /// </summary>
+        public void Choose(string p_strFormatButton, params string[] p_options)
+        {
+            Get<RadioButton>(p_strFormatButton).Checked = true;
+            Control options = Get<Panel>("panelExportOptionSettings").Controls.Cast<Control>().Single();
+            foreach (string option in p_options)
+                AllControls(options).OfType<RadioButton>().Single(r => r.Text == option).Checked = true;
+        }
+
+        public static IEnumerable<Control> AllControls(Control p_parent)
+        {
+            foreach (Control control in p_parent.Controls)
+            {
+                yield return control;
+                foreach (Control child in AllControls(control))
+                    yield return child;
+            }
+        }
+
+        /// <summary>
+        /// Reads the spreadsheet as a pick in the file dialog does: on the file read worker's handler,
+        /// then the form's own completion.
+        /// </summary>
+        public void Read(string p_strPath)
+        {
+            Get<TextBox>("textBoxSourcePath").Text = p_strPath;
+            Get<ComboBox>("comboBoxExcelFields").Items.Clear();
+            Get<ComboBox>("comboBoxExportFileFields").Items.Clear();
+            Set("lstExcelItems", new List<string>());
+            Call("backgroundWorkerFileRead_DoWork", null, new System.ComponentModel.DoWorkEventArgs(null));
+            Call("enableButtonsAfterExport");
+        }
+
+        public void Dispose()
+        {
+            Form.Dispose();
+            m_timer.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// A folder of its own for each test, removed afterwards.
+    /// </summary>
+    internal sealed class TempFolder : IDisposable
+    {
+        public readonly string Path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ecc-" + Guid.NewGuid().ToString("N"));
+
+        public TempFolder()
+        {
+            Directory.CreateDirectory(Path);
+        }
+
+        public string File(string p_strName)
+        {
+            return System.IO.Path.Combine(Path, p_strName);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(Path, true);
+        }
+    }
+}
