@@ -22,7 +22,7 @@ namespace ExcelContactsConverter.Tests
         public FormDriver()
         {
             Form = Program.CreateForm();
-            m_timer.Tick += AnswerMessageBox;
+            m_timer.Tick += AnswerDialogs;
             m_timer.Start();
             Form.Show();
             Application.DoEvents();
@@ -50,24 +50,43 @@ namespace ExcelContactsConverter.Tests
         }
 
         /// <summary>
-        /// The next message boxes are answered with these buttons, in turn; one with no answer left is
-        /// answered with its first button.
+        /// The next dialogs are answered with these, in turn: a message box with the button of that
+        /// text, a file dialog with that file and a folder dialog with that folder. A message box with
+        /// no answer left is answered with its first button.
         /// </summary>
-        public FormDriver Answer(params string[] p_buttons)
+        public FormDriver Answer(params string[] p_answers)
         {
-            foreach (string button in p_buttons)
-                m_answers.Enqueue(button);
+            foreach (string answer in p_answers)
+                m_answers.Enqueue(answer);
             return this;
         }
 
-        private void AnswerMessageBox(object sender, EventArgs e)
+        private void AnswerDialogs(object sender, EventArgs e)
         {
-            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.GetType().Name == "MessageBoxForm").ToList())
+            foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
             {
-                Shown.Add((string)box.GetType().GetField("msgbox_text", Members).GetValue(box));
-                List<Button> buttons = box.Controls.OfType<Button>().ToList();
-                string answer = m_answers.Count > 0 ? m_answers.Dequeue() : buttons[0].Text;
-                buttons.First(b => b.Text.Replace("&", "") == answer).PerformClick();
+                List<Button> buttons = dialog.Controls.OfType<Button>().ToList();
+                string answer = m_answers.Count > 0 ? m_answers.Dequeue() : null;
+                var folders = dialog.GetType().GetField("owner", Members)?.GetValue(dialog) as FolderBrowserDialog;
+                if (dialog.GetType().Name == "MessageBoxForm")
+                {
+                    Shown.Add((string)dialog.GetType().GetField("msgbox_text", Members).GetValue(dialog));
+                    buttons.First(b => answer == null || b.Text.Replace("&", "") == answer).PerformClick();
+                }
+                else if (answer == null)
+                {
+                    buttons.First(b => b.Text == "Cancel").PerformClick();
+                }
+                else if (folders != null)
+                {
+                    folders.SelectedPath = answer;
+                    buttons.First(b => b.Text == "OK").PerformClick();
+                }
+                else
+                {
+                    dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = answer;
+                    buttons.First(b => b.Text == "Open").PerformClick();
+                }
             }
         }
 

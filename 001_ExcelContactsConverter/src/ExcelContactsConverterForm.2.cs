@@ -140,9 +140,9 @@ namespace ExcelContactsConverter
                         // The arrow occurs once per entry, so lines[0] is the spreadsheet column
                         // and lines[1] the contact field.
                         string[] lines = strRemoved.Split(separator, StringSplitOptions.None);
-                        // The removed pair returns to both combo boxes so it can be mapped again,
-                        // but it stays in dicMapPropertyValue, and a later btnAdd_Click for the
-                        // same column keeps the old target.
+                        // The removed pair leaves dicMapPropertyValue too and returns to both combo
+                        // boxes, so the column can be mapped again to any field.
+                        dicMapPropertyValue.Remove(lines[0].Trim());
                         if (!comboBoxExcelFields.Items.Contains(lines[0].Trim())) comboBoxExcelFields.Items.Add(lines[0].Trim());
                         if (!comboBoxExportFileFields.Items.Contains(lines[1].Trim())) comboBoxExportFileFields.Items.Add(lines[1].Trim());
                         mappedBox.Refresh();

@@ -233,6 +233,7 @@ namespace ExcelContactsConverter
                                     {
                                     }
                                     break;
+                                case "BuinessAddress":
                                 case "BusinessAddress":
                                     objContactItem.BusinessAddress = excelColumnValue;
                                     break;
@@ -341,6 +342,7 @@ namespace ExcelContactsConverter
                                 case "TelexNumber":
                                     objContactItem.TelexNumber = excelColumnValue;
                                     break;
+                                case "Prefix":
                                 case "Title":
                                     objContactItem.Title = excelColumnValue;
                                     break;
@@ -356,6 +358,7 @@ namespace ExcelContactsConverter
                                 case "OtherAddressCountry":
                                     objContactItem.OtherAddressCountry = excelColumnValue;
                                     break;
+                                case "OtherAddressZip":
                                 case "OtherAddressPostalCode":
                                     objContactItem.OtherAddressPostalCode = excelColumnValue;
                                     break;
@@ -396,8 +399,15 @@ namespace ExcelContactsConverter
                                     objContactItem.Spouse = excelColumnValue;
                                     break;
                                 case "Anniversary":
-                                    string anniversaryValue = objContactItem.Anniversary.ToString("dd/MM/yyyy HH:mm:ss");
-                                    anniversaryValue = excelColumnValue;
+                                    try
+                                    {
+                                        // As Birthday: a value that does not parse as a date is
+                                        // ignored.
+                                        objContactItem.Anniversary = Convert.ToDateTime(excelColumnValue);
+                                    }
+                                    catch (Exception)
+                                    {
+                                    }
                                     break;
                                 case "PrimaryNumber":
                                     objContactItem.PrimaryTelephoneNumber = excelColumnValue;

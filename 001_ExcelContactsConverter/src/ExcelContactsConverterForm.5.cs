@@ -639,6 +639,7 @@ namespace ExcelContactsConverter
         {
             SysUtil.ShowAlert(strCompany, strProductName, "Only mactching fields will be mapped.Other fields you need to map manually.", Choice.OK, IconType.Warning);
             mappedBox.Items.Clear();
+            dicMapPropertyValue.Clear();
             try
             {
                 for (int i = 0; i < comboBoxExcelFields.Items.Count; i++)
@@ -659,8 +660,8 @@ namespace ExcelContactsConverter
                         // Excel header "ID Number" reduced to "IDN".
                         if (strExcelHeader.StartsWith(strHeader))
                         {
-                            // The dictionary keeps the first match for each Excel column, and
-                            // repeated clicks add to it because it is not cleared here.
+                            // The dictionary keeps the first match for each Excel column; it was
+                            // cleared with the list above, so it holds only the pairs shown.
                             if (!dicMapPropertyValue.ContainsKey(item.ToString()))
                                 dicMapPropertyValue.Add(item.ToString(), secondItem.ToString());
 

@@ -781,12 +781,14 @@ namespace ExcelContactsConverter
                    
                     textBoxSavingLocationPath.Text = null;
                     mappedBox.Items.Clear();
+                    dicMapPropertyValue.Clear();
                     dataGridView2.Rows.Clear();
                     btnStop.Enabled = true;
                     progressBarExport.Value = 0;
                     progressBarFileRead.Value = 0;
                     m_successCount = 0;
                     m_failCount = 0;
+                    m_isStopProcess = false;
                     m_IWriterObj = null;
                     m_objExportInfo = null;
 
