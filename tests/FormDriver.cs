@@ -128,6 +128,8 @@ namespace ExcelContactsConverter.Tests
 
         public void Dispose()
         {
+            // The option controls are shared by every form of the run, so they outlive this one.
+            Get<Panel>("panelExportOptionSettings").Controls.Clear();
             Form.Dispose();
             m_timer.Dispose();
         }

@@ -443,6 +443,9 @@ namespace ExcelContactsConverter
                     // The contact is handed on after every mapped column of its row has been read,
                     // even if no column set any field.
                     StartConversion(objContactItem);
+                    // Standard CSV is saved whole by Excel at the first row, so no row follows.
+                    if (m_objExportInfo.ExpAs == ExportAS.CSV)
+                        break;
                     //Calculating percentage for progressbar increment.
                     int progressPercentage = CalculatePercentComplete(TotalItemCount, rowCount);
                     // Progress is reported only when the whole percent rises, so rows that round
@@ -551,12 +554,13 @@ namespace ExcelContactsConverter
                         CreateWriterParams createWriterParamObj = new CreateWriterParams();
                         object[] Params = new object[1];
 
-                        // Both PST cases write into the same subfolder under the destination path.
-                        // Other formats use the destination path directly.
+                        // A new PST file is made in the destination folder; an existing PST file is
+                        // the destination path itself. Other formats use the destination path
+                        // directly.
                         if (m_objExportInfo.ExpAs == ExportAS.PST && m_singleFileForAllContacts)
                             path = MessageClass.destinationpath + "\\PrinoVexContact";
                         else if (m_objExportInfo.ExpAs == ExportAS.PST && !m_singleFileForAllContacts)
-                            path = MessageClass.destinationpath + "\\PrinoVexContact";
+                            path = MessageClass.destinationpath;
                         else
                             path = MessageClass.destinationpath;
 

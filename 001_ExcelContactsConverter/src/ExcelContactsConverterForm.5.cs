@@ -38,11 +38,12 @@ namespace ExcelContactsConverter
         {
             m_objExportInfo = new ExportInfo();
             // The checked folder path is stored both in the export info and in MessageClass, and
-            // later steps read it from MessageClass.
-            m_objExportInfo.DestFolderPath = MessageClass.destinationpath = CheckExistance(textBoxSavingLocationPath.Text + "\\PrinoVex Excel Contacts Converter");
+            // later steps read it from MessageClass. An existing PST file picked with Browse is
+            // itself the destination, and no folder is made for it.
+            m_objExportInfo.DestFolderPath = MessageClass.destinationpath = File.Exists(textBoxSavingLocationPath.Text) ? textBoxSavingLocationPath.Text : CheckExistance(textBoxSavingLocationPath.Text + "\\PrinoVex Excel Contacts Converter");
            
             // CreateDirectory also creates any missing parent folders.
-            if (!Directory.Exists(m_objExportInfo.DestFolderPath))
+            if (!Directory.Exists(m_objExportInfo.DestFolderPath) && !File.Exists(m_objExportInfo.DestFolderPath))
             {
                 Directory.CreateDirectory(m_objExportInfo.DestFolderPath);
             }
@@ -371,24 +372,29 @@ namespace ExcelContactsConverter
                 //Save as csv  
                 string f_tempfiledestinationPath = MessageClass.destinationpath + "\\Contacts";
                 
-                string demypath1 = MessageClass.destinationpath;
+                string demypath1 = MessageClass.destinationpath + "\\Contacts.csv";
                 // Excel's CSV format writes only the active worksheet, so any other sheets in the
                 // workbook are not included in Contacts.
                 excelWorkbook.SaveAs(f_tempfiledestinationPath, Microsoft.Office.Interop.Excel.XlFileFormat.xlCSV, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlNoChange, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
 
-                // The COM objects are released before the demo trimming below, so Excel has closed
-                // the file by the time it is read back.
-                Marshal.ReleaseComObject(excelRange);
-                Marshal.ReleaseComObject(excelWorksheet);
-
+                // Excel closes the workbook before the demo trimming below, so the saved file is
+                // complete when it is read back. A failed release does not keep the trimming and
+                // the count from running.
                 //Cleanup
                 excelWorkbook.Close(0);
-                Marshal.ReleaseComObject(excelWorkbook);
-
                 excelApp.Quit();
-                Marshal.ReleaseComObject(excelApp);
+                try
+                {
+                    Marshal.ReleaseComObject(excelRange);
+                    Marshal.ReleaseComObject(excelWorksheet);
+                    Marshal.ReleaseComObject(excelWorkbook);
+                    Marshal.ReleaseComObject(excelApp);
+                }
+                catch (Exception)
+                {
+                }
 
                 #region Donot Remove this code.
 
