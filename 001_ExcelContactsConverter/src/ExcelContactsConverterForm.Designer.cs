@@ -323,6 +323,7 @@ namespace ExcelContactsConverter
             this.groupBox2.Text = "Options";
             this.panelExportOptionSettings.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panelExportOptionSettings.Name = "panelExportOptionSettings";
+            this.panelExportOption.Size = new System.Drawing.Size(768, 54);
             this.panelExportOption.Controls.Add(this.SavingLocationPathLbl);
             this.panelExportOption.Controls.Add(this.textBoxSavingLocationPath);
             this.panelExportOption.Controls.Add(this.btnChange);

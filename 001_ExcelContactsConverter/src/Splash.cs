@@ -24,5 +24,19 @@ namespace ExcelContactsConverter
                 Dock = DockStyle.Fill
             });
         }
+
+        /// <summary>
+        /// The thread that shows the splash then sleeps, so the window is drawn here, in the short
+        /// while after it is shown: on Mono nothing else would draw it.
+        /// </summary>
+        protected override void SetVisibleCore(bool value)
+        {
+            base.SetVisibleCore(value);
+            for (int i = 0; value && i < 30; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+        }
     }
 }
