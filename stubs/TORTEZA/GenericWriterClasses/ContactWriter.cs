@@ -43,22 +43,30 @@ namespace TORTEZA.GenericWriterClasses
         /// </summary>
         protected abstract void Write(string p_strPath, bool p_append, ContactItem p_objContact);
 
-        public virtual bool AddItem(Folder p_objFolder, CreateParamsEx p_objParams)
+        public bool AddItem(Folder p_objFolder, CreateParamsEx p_objParams)
         {
             ContactItem contact = p_objParams.objGenericMsgItem as ContactItem;
             if (contact == null)
                 return false;
             try
             {
-                string path = Path.Combine(p_objParams.DestinationFolderPath, p_objParams.DestinationFileNameWithoutExtension + Extension);
-                bool append = AddsToFile && File.Exists(path);
-                Write(append ? path : FreePath(path), append, contact);
+                string path = FilePath(p_objParams);
+                Write(path, File.Exists(path), contact);
                 return true;
             }
             catch (Exception)
             {
                 return false;
             }
+        }
+
+        /// <summary>
+        /// The file that the contact goes into: the existing file when it is added to, else a free name.
+        /// </summary>
+        protected virtual string FilePath(CreateParamsEx p_objParams)
+        {
+            string path = Path.Combine(p_objParams.DestinationFolderPath, p_objParams.DestinationFileNameWithoutExtension + Extension);
+            return AddsToFile && File.Exists(path) ? path : FreePath(path);
         }
 
         /// <summary>

@@ -26,27 +26,16 @@ namespace TORTEZA.GenericWriterClasses
         /// <summary>
         /// Every contact goes into the one file: with Mode.Create a new one, made at the first contact.
         /// </summary>
-        public override bool AddItem(Folder p_objFolder, CreateParamsEx p_objParams)
+        protected override string FilePath(CreateParamsEx p_objParams)
         {
-            ContactItem contact = p_objParams.objGenericMsgItem as ContactItem;
-            if (contact == null)
-                return false;
-            try
+            if (m_strFilePath == null)
             {
-                if (m_strFilePath == null)
-                {
-                    string path = m_objWriterParams.p_strPath;
-                    if (!Path.HasExtension(path))
-                        path += Extension;
-                    m_strFilePath = AddsToFile ? path : FreePath(path);
-                }
-                Write(m_strFilePath, File.Exists(m_strFilePath), contact);
-                return true;
+                string path = m_objWriterParams.p_strPath;
+                if (!Path.HasExtension(path))
+                    path += Extension;
+                m_strFilePath = AddsToFile ? path : FreePath(path);
             }
-            catch (System.Exception)
-            {
-                return false;
-            }
+            return m_strFilePath;
         }
 
         protected override void Write(string p_strPath, bool p_append, ContactItem p_objContact)
