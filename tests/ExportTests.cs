@@ -103,6 +103,30 @@ namespace ExcelContactsConverter.Tests
         }
 
         [Fact]
+        public void AnExportThatFailsIsNotReportedAsDone()
+        {
+            using (var folder = new TempFolder())
+            using (var driver = new FormDriver())
+            {
+                // Excel closed the workbook on saving the CSV; converting again after Home without
+                // picking a file can't read it.
+                Convert(driver, folder, "radioBtnCSV", "Standard CSV");
+                driver.Answer("Yes").Call("btnHome_Click");
+                driver.Call("btnNext_Click");
+                driver.Choose("radioBtnTXT", "One TXT file for each contact");
+                driver.Get<TextBox>("textBoxSavingLocationPath").Text = folder.File("out");
+                driver.Call("btnNext_Click");
+                driver.Answer("OK").Call("btnNext_Click");
+                var watch = Stopwatch.StartNew();
+                while (driver.Get<System.ComponentModel.BackgroundWorker>("backgroundWorkerExport").IsBusy && watch.Elapsed.TotalSeconds < 60)
+                    Application.DoEvents();
+                Application.DoEvents();
+                Assert.Equal("Failed", driver.Get<DataGridView>("dataGridView2").Rows[0].Cells[3].Value);
+                Assert.Single(driver.Shown, text => text.Contains("exported successfully"));
+            }
+        }
+
+        [Fact]
         public void StandardCsvIsSavedByExcelAndTrimmedToTheDemo()
         {
             using (var folder = new TempFolder())

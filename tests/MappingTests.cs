@@ -88,6 +88,10 @@ namespace ExcelContactsConverter.Tests
                 driver.Answer(folder.Path, "OK").Call("btnSave_Click");
                 Assert.Equal(pairs.Length, File.ReadAllLines(folder.File("Mapped.csv")).Length);
 
+                // A blank line in the mapping file is passed over.
+                List<string> lines = File.ReadAllLines(folder.File("Mapped.csv")).ToList();
+                lines.Insert(1, "");
+                File.WriteAllLines(folder.File("Mapped.csv"), lines);
                 driver.Answer("OK").Call("btnAutoMap_Click");
                 mapped.Items.Clear();
                 driver.Answer(folder.File("Mapped.csv")).Call("btnLoad_Click");

@@ -32,6 +32,10 @@ namespace ExcelContactsConverter.Tests
                 driver.Call("btnNext_Click");
                 Assert.Equal(1, tabs.SelectedIndex);
                 Assert.Same(PSTFilter.Instance, options.Controls[0]);
+                // Coming back to Export Settings keeps the PST options shown.
+                driver.Call("btnBack_Click");
+                driver.Call("btnNext_Click");
+                Assert.Same(PSTFilter.Instance, options.Controls.Cast<Control>().Single());
                 driver.Get<RadioButton>("radioBtnvCard").Checked = true;
                 Assert.Same(vCardFilter.Instance, options.Controls[0]);
                 driver.Call("btnNext_Click");

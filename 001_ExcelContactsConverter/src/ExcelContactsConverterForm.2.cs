@@ -236,10 +236,11 @@ namespace ExcelContactsConverter
 
                     foreach (var item in loaded)
                     {
-                        // The line is added to the list box as "column--------->field" without
-                        // padding. A line with no comma throws at the Substring call below after
-                        // it has already been shown, and the empty catch also ends the loading of
-                        // any lines after it.
+                        // A line with no comma, such as a blank line, holds no pair and is passed
+                        // over. The others are added to the list box as "column--------->field"
+                        // without padding.
+                        if (item.IndexOf(",") < 0)
+                            continue;
                         mappedBox.Items.Add(Regex.Replace(item.ToString(), ",", "--------->"));
                         // The key is everything before the first comma and the value everything
                         // after the last one, so a line with more than two fields drops the middle
@@ -256,6 +257,8 @@ namespace ExcelContactsConverter
             }
             catch (Exception ex)
             {
+                m_objLogFile.Error("Excel Contacts Converter -> btnLoad_Click()", ex);
+                m_objLogFile.Error("StackTrace: " + ex.StackTrace);
             }
         }
 

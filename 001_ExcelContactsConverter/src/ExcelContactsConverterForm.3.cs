@@ -2,6 +2,7 @@
 
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Data.Common;
@@ -65,6 +66,8 @@ namespace ExcelContactsConverter
                 TotalItemCount = nRows - 1;
 
                 var nCols = excelRange.Columns.Count;
+                // The sheet columns that have a DataTable column, in order.
+                var tableColumns = new List<int>();
                 try
                 {
                     for (var column = 1; column <= nCols; column++)
@@ -76,6 +79,7 @@ namespace ExcelContactsConverter
                             // A repeated header name makes Columns.Add throw before the lists are
                             // updated, so duplicates are left out of every collection.
                             dt.Columns.Add(excelRange.Cells[1, column].Value2.ToString());
+                            tableColumns.Add(column);
                             if (excelRange.Cells[1, column].Value2.ToString() != null)
                             {
                                 lstExcelItems.Add(excelRange.Cells[1, column].Value2.ToString());
@@ -96,16 +100,18 @@ namespace ExcelContactsConverter
                 {
                 }
                 var percentComplete = 0;
-                var percent_increment = 100;
+                var percent_increment = nRows;
                 for (var rowNumber = 2; rowNumber <= percent_increment; rowNumber++)
                 {
                     var row = dt.NewRow();
                     // rowCounter indexes the DataTable columns and only advances after a cell is
-                    // written. Skipped header columns therefore do not take a slot.
+                    // written. Skipped header columns do not take a slot.
                     rowCounter = 0;
                     for (var column = 1; column <= nCols; column++)
                         try
                         {
+                            if (!tableColumns.Contains(column))
+                                continue;
                             // Empty cells are stored as an empty string rather than DBNull.
                             if (excelRange.Cells[rowNumber, column] != null && excelRange.Cells[rowNumber, column].Value2 != null)
                             {

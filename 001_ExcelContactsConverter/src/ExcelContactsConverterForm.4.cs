@@ -132,7 +132,7 @@ namespace ExcelContactsConverter
                         break;
 
                     //column reading loop
-                    for (int columnCount = 1; columnCount <= xlRangeWorkSheet.Columns.Count + 1; columnCount++)
+                    for (int columnCount = 1; columnCount <= xlRangeWorkSheet.Columns.Count; columnCount++)
                     {
                         // The header in row 1 chooses the target field for this column. The cell
                         // in the current row is read only when a mapping exists.
@@ -469,6 +469,7 @@ namespace ExcelContactsConverter
                 // not stay partly filled.
                 if (this.m_objExportInfo.ExpAs == ExportAS.CSV)
                     backgroundWorkerExport.ReportProgress(100);
+                throw;
             }
         }
 

@@ -221,14 +221,15 @@ namespace ExcelContactsConverter
         {
             try
             {
-                // Exceptions thrown on the worker thread are logged here, so RunWorkerCompleted
-                // still runs and reports completion.
+                // Exceptions thrown on the worker thread are logged here and passed on, so
+                // RunWorkerCompleted gets them in e.Error.
                 ExportSettings();
             }
             catch (Exception ex)
             {
                 m_objLogFile.Error("Excel Contacts Converter -> backgroundWorkerExport_DoWork()", ex);
                 m_objLogFile.Error("StackTrace: " + ex.StackTrace);
+                throw;
             }
         }
 
@@ -264,8 +265,8 @@ namespace ExcelContactsConverter
         {
             try
             {
-                // The status shows Completed even if the work ended with an exception.
-                m_exportStatus = "Completed";
+                // An export that ended with an exception shows Failed.
+                m_exportStatus = e.Error == null ? "Completed" : "Failed";
                 btnStop.Enabled = false;
                 try
                 {
@@ -294,9 +295,9 @@ namespace ExcelContactsConverter
                     mergeAllContactPDF(MessageClass.destinationpath, "", textBoxSavingLocationPath.Text);
                 }
 
-                // The prompt is shown whatever the outcome of the export, and Yes opens the chosen
-                // save location, not the subfolder.
-                if (DialogResult.Yes == SysUtil.ShowAlert(strCompany, strProductName, "The Contacts have been exported successfully. Would you like to open folder containing exported file?", Choice.YesNo, IconType.Question))
+                // The prompt is shown unless the export failed, and Yes opens the chosen save
+                // location, not the subfolder.
+                if (e.Error == null && DialogResult.Yes == SysUtil.ShowAlert(strCompany, strProductName, "The Contacts have been exported successfully. Would you like to open folder containing exported file?", Choice.YesNo, IconType.Question))
                 {
                     Process.Start(textBoxSavingLocationPath.Text);
                 }
@@ -567,7 +568,7 @@ namespace ExcelContactsConverter
                 string f_strOnlyFileName = Path.GetFileNameWithoutExtension(p_strFileName);
 
                 // Every file in the folder is read as a PDF, so a file of any other kind makes the
-                // merge stop at the catch.
+                // merge stop at the catch, which logs it.
                 var dirs = Directory.GetFiles(p_strPdfFileLocation);
 
                 FileStream fs = new FileStream(p_strPdfFileLocation + "//MergeContact.pdf", FileMode.OpenOrCreate);
@@ -628,6 +629,7 @@ namespace ExcelContactsConverter
             }
             catch (Exception ex)
             {
+                m_objLogFile.Error("Excel Contacts Converter -> " + f_strMethodName + "()", ex);
             }
         }
         #endregion

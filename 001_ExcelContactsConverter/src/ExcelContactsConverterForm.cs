@@ -291,6 +291,9 @@ namespace ExcelContactsConverter
         /// <param name="e">Event object reference.</param>
         private void btnFileBrowse_Click(object sender, EventArgs e)
         {
+            // A pick while a file is still being read is not taken.
+            if (backgroundWorkerFileRead.IsBusy)
+                return;
             // Both field lists are cleared and lstExcelItems is replaced before the dialog opens,
             // so even a cancelled browse discards the previous file's column names.
             comboBoxExcelFields.Items.Clear();
@@ -304,8 +307,7 @@ namespace ExcelContactsConverter
             {
                 textBoxSourcePath.Text = oFileDialog.FileName;
                 progressBarFileRead.Visible = true;
-                // The file is read on a worker thread. RunWorkerAsync throws if the worker is
-                // still busy from an earlier pick; the outer event handler has no catch for that.
+                // The file is read on a worker thread.
                 backgroundWorkerFileRead.RunWorkerAsync();
             }
 
@@ -491,8 +493,8 @@ namespace ExcelContactsConverter
                         if (radioBtbPST.Checked == true)
                         {
                             // PSTFilter.Instance is a shared control; it is added only if not
-                            // already hosted. The else branch clears the panel, which removes that
-                            // instance too, before calling BringToFront.
+                            // already hosted. The else branch clears the panel of anything else
+                            // and hosts that instance again.
                             if (panelExportOptionSettings.Controls.Contains(PSTFilter.Instance) == false)
                             {
                                 panelExportOptionSettings.Controls.Clear();
@@ -503,6 +505,7 @@ namespace ExcelContactsConverter
                             else
                             {
                                 panelExportOptionSettings.Controls.Clear();
+                                panelExportOptionSettings.Controls.Add(PSTFilter.Instance);
                                 PSTFilter.Instance.BringToFront();
 
                             }
@@ -772,8 +775,8 @@ namespace ExcelContactsConverter
                 btnBack.Visible = false;
                 btnNext.Text = "Next";
                 btnNext.Enabled = true;
-                // Clearing DataSource alone does not remove the manual columns; the loop below
-                // adds 41 more to whatever columns are still there.
+                // Clearing DataSource alone does not remove the manual columns, so they are
+                // cleared below before the loop adds the 41 placeholders again.
                 dataGridView1.DataSource = null;
                 try
                 {
@@ -796,6 +799,7 @@ namespace ExcelContactsConverter
                     // TotalItemCount > 0, so that block never runs on this path.
                     TotalItemCount = 0;
 
+                    dataGridView1.Columns.Clear();
                     for (int i = 0; i <= 40; i++)
                     {
                         AddColumn(i);
@@ -856,6 +860,7 @@ namespace ExcelContactsConverter
                     else
                     {
                         panelExportOptionSettings.Controls.Clear();
+                        panelExportOptionSettings.Controls.Add(PSTFilter.Instance);
                         PSTFilter.Instance.BringToFront();
 
                     }
@@ -894,12 +899,11 @@ namespace ExcelContactsConverter
                 else
                 {
                     string appname = "ExcelContactsConverter";
-                    // Every process whose name starts with "ExcelContactsConverter" matches,
-                    // including this one. After the Excel objects are released it is killed, which
-                    // ends the application.
+                    // Only this process matches; other running copies keep their work. After the
+                    // Excel objects are released it is killed, which ends the application.
                     foreach (Process p in System.Diagnostics.Process.GetProcesses())
                     {
-                        if (p.ProcessName.StartsWith(appname))
+                        if (p.ProcessName.StartsWith(appname) && p.Id == Process.GetCurrentProcess().Id)
                         {
                             GC.Collect();
                             GC.WaitForPendingFinalizers();

@@ -17,7 +17,7 @@ namespace ExcelContactsConverter
         private Range excelRange = null;
         private int rowCounter;
         private int TotalItemCount = 0;
-        private List<string> lstExcelItems = null;
+        private List<string> lstExcelItems = new List<string>();
        
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -26,12 +26,10 @@ namespace ExcelContactsConverter
             DataTable dt = null;
             DataRow row;
             int percentage = 0;
-            // Only sheet rows 2 to 100 are read, so at most 99 data rows come back, whatever the
-            // used range holds. Rows past the used range become rows of empty strings.
-            int rowCount = 100;
-            // A previous call leaves its application, workbook, sheet and range open; they are
-            // released here before this call opens new ones. TotalItemCount is set only after a
-            // file opened, so the first call skips this.
+            // Sheet rows 2 to the last row of the used range are read.
+            int rowCount = 0;
+            // The finally below releases what a call opened and resets TotalItemCount, so no
+            // earlier call leaves anything here to release.
             if (TotalItemCount > 0)
             {
                 GC.Collect();
@@ -54,8 +52,11 @@ namespace ExcelContactsConverter
                 excelRange = excelWorksheet.UsedRange;
                 // Interop Cells, Rows and Columns are 1-based, and row 1 holds the headers.
                 int rowCountLocal = excelRange.Rows.Count;
+                rowCount = rowCountLocal;
                 TotalItemCount = rowCountLocal - 1;
                 int colCount = excelRange.Columns.Count;
+                // The sheet columns that have a table column, in order.
+                var tableColumns = new List<int>();
                 try
                 {
                     for (int col = 1; col <= colCount; col++)
@@ -65,6 +66,7 @@ namespace ExcelContactsConverter
                             // A header cell with no value throws here, and the catch skips that
                             // column.
                             dt.Columns.Add(excelRange.Cells[1, col].Value2.ToString());
+                            tableColumns.Add(col);
                             if (excelRange.Cells[1, col].Value2.ToString() != null)
                             {
                                 lstExcelItems.Add(excelRange.Cells[1, col].Value2.ToString());
@@ -81,11 +83,13 @@ namespace ExcelContactsConverter
                     row = dt.NewRow();
                     rowCounter = 0;
                     // rowCounter advances only after a value is stored, so values fill the table's
-                    // columns in order.
+                    // columns in order; a column without a table column is passed over.
                     for (int col = 1; col <= colCount; col++)
                     {
                         try
                         {
+                            if (!tableColumns.Contains(col))
+                                continue;
                             if (excelRange.Cells[rw, col] != null && excelRange.Cells[rw, col].Value2 != null)
                             {
                                 row[rowCounter] = excelRange.Cells[rw, col].Value2.ToString();
@@ -100,8 +104,8 @@ namespace ExcelContactsConverter
                         {
                         }
                     }
-                    // This runs before the row is added. On sheet row 51, 49 rows are in the
-                    // table, so the result is 49 * 100 / 100 = 49.
+                    // This runs before the row is added. On sheet row 51 of 101 used rows, 49
+                    // rows are in the table, so the result is 49 * 100 / 101 = 48.
                     int tempPercentage = CalculatePercentComplete(rowCount, dt.Rows.Count);
                     if (percentage < tempPercentage)
                     {
@@ -110,7 +114,21 @@ namespace ExcelContactsConverter
                     dt.Rows.Add(row);
                 }
             }
-            catch (Exception e4) { }
+            catch (Exception) { throw; }
+            finally
+            {
+                // The table holds what was read, so the spreadsheet is closed and released before
+                // returning, after a failure too, and the next call has nothing left to release.
+                if (excelWorkbook != null) excelWorkbook.Close(0, Type.Missing, Type.Missing);
+                if (excelApp != null) excelApp.Quit();
+                foreach (object comObject in new object[] { excelRange, excelWorksheet, excelWorkbook, excelApp })
+                    if (comObject != null) Marshal.ReleaseComObject(comObject);
+                excelRange = null;
+                excelWorksheet = null;
+                excelWorkbook = null;
+                excelApp = null;
+                TotalItemCount = 0;
+            }
             return dt;
         }
 
