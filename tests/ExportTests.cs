@@ -117,10 +117,7 @@ namespace ExcelContactsConverter.Tests
                 driver.Get<TextBox>("textBoxSavingLocationPath").Text = folder.File("out");
                 driver.Call("btnNext_Click");
                 driver.Answer("OK").Call("btnNext_Click");
-                var watch = Stopwatch.StartNew();
-                while (driver.Get<System.ComponentModel.BackgroundWorker>("backgroundWorkerExport").IsBusy && watch.Elapsed.TotalSeconds < 60)
-                    Application.DoEvents();
-                Application.DoEvents();
+                driver.WaitFor("backgroundWorkerExport");
                 Assert.Equal("Failed", driver.Get<DataGridView>("dataGridView2").Rows[0].Cells[3].Value);
                 Assert.Single(driver.Shown, text => text.Contains("exported successfully"));
             }

@@ -126,6 +126,17 @@ namespace ExcelContactsConverter.Tests
             Call("enableButtonsAfterExport");
         }
 
+        /// <summary>
+        /// Lets the form handle its messages until the named worker and its completion are done.
+        /// </summary>
+        public void WaitFor(string p_strWorker)
+        {
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+            while (Get<System.ComponentModel.BackgroundWorker>(p_strWorker).IsBusy && watch.Elapsed.TotalSeconds < 60)
+                Application.DoEvents();
+            Application.DoEvents();
+        }
+
         public void Dispose()
         {
             // The option controls are shared by every form of the run, so they outlive this one.

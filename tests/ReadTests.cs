@@ -1,6 +1,4 @@
-using System.ComponentModel;
 using System.Data;
-using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -20,9 +18,7 @@ namespace ExcelContactsConverter.Tests
                 Sheets.WriteXlsx(folder.File("contacts.xlsx"), Sheets.Contacts(150));
                 driver.Answer(folder.File("contacts.xlsx"), folder.File("contacts.xlsx")).Call("btnFileBrowse_Click");
                 driver.Call("btnFileBrowse_Click");
-                var watch = Stopwatch.StartNew();
-                while (driver.Get<BackgroundWorker>("backgroundWorkerFileRead").IsBusy && watch.Elapsed.TotalSeconds < 60)
-                    Application.DoEvents();
+                driver.WaitFor("backgroundWorkerFileRead");
 
                 var grid = driver.Get<DataGridView>("dataGridView1");
                 Assert.Equal(Sheets.Header, grid.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
