@@ -45,7 +45,7 @@ namespace ExcelContactsConverter.Tests
         [InlineData("radioBtnHTML", "One HTML file for each contact", null, "*.html", 25, "<th align=\"left\">Full Name</th><td>Contact ")]
         [InlineData("radioBtnTXT", "One TXT file for all contacts", null, "MergedContacts.txt", 1, "Full Name: Contact ")]
         [InlineData("radioBtnCSV", "Google CSV", null, "*.csv", 1, "\r\nContact ")]
-        [InlineData("radioBtbPST", "Create a new PST file", null, "*.pst", 1, "Full Name: Contact ")]
+        [InlineData("radioBtnPST", "Create a new PST file", null, "*.pst", 1, "Full Name: Contact ")]
         public void EachFormatWritesTheDemosTwentyFiveContacts(string p_strFormat, string p_strOption, string p_strOption2, string p_strFiles, int p_fileCount, string p_strContact)
         {
             using (var folder = new TempFolder())
@@ -82,10 +82,10 @@ namespace ExcelContactsConverter.Tests
             {
                 File.WriteAllText(folder.File("old.pst"), "BEGIN:CONTACT\r\nFull Name: Kept\r\nEND:CONTACT\r\n");
                 driver.Get<TextBox>("textBoxSavingLocationPath").Text = folder.File("old.pst");
-                Convert(driver, folder, "radioBtbPST", "Add the contacts to an existing PST file");
+                Convert(driver, folder, "radioBtnPST", "Add the contacts to an existing PST file");
                 Assert.Equal("Browse", driver.Get<Button>("btnChange").Text);
                 Assert.Equal(26, Regex.Matches(File.ReadAllText(folder.File("old.pst")), "BEGIN:CONTACT").Count);
-                driver.Choose("radioBtbPST", "Create a new PST file");
+                driver.Choose("radioBtnPST", "Create a new PST file");
             }
         }
 

@@ -598,7 +598,7 @@ namespace ExcelContactsConverter
         /// </summary>
         /// <param name="p_dirPath">p_dirPath is the wanted directory path</param>
         /// <returns>returns a path that does not exist</returns>
-        private static string CheckExistance(string p_dirPath)
+        private static string CheckExistence(string p_dirPath)
         {
             string dirPath = p_dirPath;
             // The counter is a short, so it wraps to negative values after 32767 in unchecked

@@ -16,7 +16,7 @@ namespace ExcelContactsConverter
             this.AddFiletoolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.helpWebsiteToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutUsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.buyOnlineToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.supportToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
@@ -42,7 +42,7 @@ namespace ExcelContactsConverter
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
             this.groupBoxExportOption = new System.Windows.Forms.GroupBox();
             this.tableLayoutPanelExportOption = new System.Windows.Forms.TableLayoutPanel();
-            this.radioBtbPST = new System.Windows.Forms.RadioButton();
+            this.radioBtnPST = new System.Windows.Forms.RadioButton();
             this.radioBtnCSV = new System.Windows.Forms.RadioButton();
             this.radioBtnvCard = new System.Windows.Forms.RadioButton();
             this.radioBtnHTML = new System.Windows.Forms.RadioButton();
@@ -82,7 +82,7 @@ namespace ExcelContactsConverter
             this.lblExportPercentage = new System.Windows.Forms.Label();
             this.panel6 = new System.Windows.Forms.Panel();
             this.DestinationPathLbl = new System.Windows.Forms.Label();
-            this.lblExportPercentage1 = new System.Windows.Forms.LinkLabel();
+            this.lblDestinationPath = new System.Windows.Forms.LinkLabel();
             this.lblDestPath = new System.Windows.Forms.Label();
             this.panelFooter = new System.Windows.Forms.Panel();
             this.btnBack = new System.Windows.Forms.Button();
@@ -135,7 +135,7 @@ namespace ExcelContactsConverter
             // helpToolStripMenuItem
             // 
             this.helpToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem1,
+            this.helpWebsiteToolStripMenuItem,
             this.aboutUsToolStripMenuItem,
             this.buyOnlineToolStripMenuItem,
             this.supportToolStripMenuItem1,
@@ -143,9 +143,9 @@ namespace ExcelContactsConverter
             this.reactivateLicenseToolStripMenuItem});
             this.helpToolStripMenuItem.Name = "helpToolStripMenuItem";
             this.helpToolStripMenuItem.Text = "&Help";
-            this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-            this.toolStripMenuItem1.Text = "Help";
-            this.toolStripMenuItem1.Click += new System.EventHandler(this.toolStripMenuItem1_Click);
+            this.helpWebsiteToolStripMenuItem.Name = "helpWebsiteToolStripMenuItem";
+            this.helpWebsiteToolStripMenuItem.Text = "Help";
+            this.helpWebsiteToolStripMenuItem.Click += new System.EventHandler(this.helpWebsiteToolStripMenuItem_Click);
             this.aboutUsToolStripMenuItem.Name = "aboutUsToolStripMenuItem";
             this.aboutUsToolStripMenuItem.Text = "About Us";
             this.aboutUsToolStripMenuItem.Click += new System.EventHandler(this.aboutUsToolStripMenuItem_Click);
@@ -284,7 +284,7 @@ namespace ExcelContactsConverter
             this.groupBoxExportOption.Text = "Export as";
             this.tableLayoutPanelExportOption.ColumnCount = 1;
             this.tableLayoutPanelExportOption.RowCount = 6;
-            this.tableLayoutPanelExportOption.Controls.Add(this.radioBtbPST, 0, 0);
+            this.tableLayoutPanelExportOption.Controls.Add(this.radioBtnPST, 0, 0);
             this.tableLayoutPanelExportOption.Controls.Add(this.radioBtnCSV, 0, 1);
             this.tableLayoutPanelExportOption.Controls.Add(this.radioBtnvCard, 0, 2);
             this.tableLayoutPanelExportOption.Controls.Add(this.radioBtnHTML, 0, 3);
@@ -292,11 +292,11 @@ namespace ExcelContactsConverter
             this.tableLayoutPanelExportOption.Controls.Add(this.radioBtnPDF, 0, 5);
             this.tableLayoutPanelExportOption.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanelExportOption.Name = "tableLayoutPanelExportOption";
-            this.radioBtbPST.AutoSize = true;
-            this.radioBtbPST.Checked = true;
-            this.radioBtbPST.Name = "radioBtbPST";
-            this.radioBtbPST.Text = "PST (Outlook data file)";
-            this.radioBtbPST.CheckedChanged += new System.EventHandler(this.radioBtbPST_CheckedChanged);
+            this.radioBtnPST.AutoSize = true;
+            this.radioBtnPST.Checked = true;
+            this.radioBtnPST.Name = "radioBtnPST";
+            this.radioBtnPST.Text = "PST (Outlook data file)";
+            this.radioBtnPST.CheckedChanged += new System.EventHandler(this.radioBtnPST_CheckedChanged);
             this.radioBtnCSV.AutoSize = true;
             this.radioBtnCSV.Name = "radioBtnCSV";
             this.radioBtnCSV.Text = "CSV";
@@ -435,7 +435,7 @@ namespace ExcelContactsConverter
             this.tabPageStatus.Text = "Status";
             this.tabPageStatus.UseVisualStyleBackColor = true;
             this.panel6.Controls.Add(this.DestinationPathLbl);
-            this.panel6.Controls.Add(this.lblExportPercentage1);
+            this.panel6.Controls.Add(this.lblDestinationPath);
             this.panel6.Controls.Add(this.lblDestPath);
             this.panel6.Dock = System.Windows.Forms.DockStyle.Top;
             this.panel6.Name = "panel6";
@@ -444,10 +444,10 @@ namespace ExcelContactsConverter
             this.DestinationPathLbl.Location = new System.Drawing.Point(10, 8);
             this.DestinationPathLbl.Name = "DestinationPathLbl";
             this.DestinationPathLbl.Text = "Destination path:";
-            this.lblExportPercentage1.AutoSize = true;
-            this.lblExportPercentage1.Location = new System.Drawing.Point(120, 8);
-            this.lblExportPercentage1.Name = "lblExportPercentage1";
-            this.lblExportPercentage1.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lblDestinationPath_LinkClicked);
+            this.lblDestinationPath.AutoSize = true;
+            this.lblDestinationPath.Location = new System.Drawing.Point(120, 8);
+            this.lblDestinationPath.Name = "lblDestinationPath";
+            this.lblDestinationPath.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lblDestinationPath_LinkClicked);
             this.lblDestPath.AutoSize = true;
             this.lblDestPath.Location = new System.Drawing.Point(10, 28);
             this.lblDestPath.Name = "lblDestPath";

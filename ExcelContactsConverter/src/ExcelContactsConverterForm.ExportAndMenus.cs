@@ -40,7 +40,7 @@ namespace ExcelContactsConverter
             // The checked folder path is stored both in the export info and in MessageClass, and
             // later steps read it from MessageClass. An existing PST file picked with Browse is
             // itself the destination, and no folder is made for it.
-            m_objExportInfo.DestFolderPath = MessageClass.destinationpath = File.Exists(textBoxSavingLocationPath.Text) ? textBoxSavingLocationPath.Text : CheckExistance(textBoxSavingLocationPath.Text + "\\PrinoVex Excel Contacts Converter");
+            m_objExportInfo.DestFolderPath = MessageClass.destinationpath = File.Exists(textBoxSavingLocationPath.Text) ? textBoxSavingLocationPath.Text : CheckExistence(textBoxSavingLocationPath.Text + "\\PrinoVex Excel Contacts Converter");
            
             // CreateDirectory also creates any missing parent folders.
             if (!Directory.Exists(m_objExportInfo.DestFolderPath) && !File.Exists(m_objExportInfo.DestFolderPath))
@@ -60,7 +60,7 @@ namespace ExcelContactsConverter
                     m_objExportInfo.ExpAs = ExportAS.HTML;
                     m_objExportInfo.WriterName = WriterNames.HTMLWriter2;
                 }
-                else if (radioBtbPST.Checked)
+                else if (radioBtnPST.Checked)
                 {
                     m_objExportInfo.ExpAs = ExportAS.PST;
                     m_objExportInfo.WriterName = WriterNames.PSTWriter;
@@ -373,7 +373,7 @@ namespace ExcelContactsConverter
                 //Save as csv  
                 string f_tempfiledestinationPath = MessageClass.destinationpath + "\\Contacts";
                 
-                string demypath1 = MessageClass.destinationpath + "\\Contacts.csv";
+                string demoFilePath = MessageClass.destinationpath + "\\Contacts.csv";
                 // Excel's CSV format writes only the active worksheet, so any other sheets in the
                 // workbook are not included in Contacts.
                 excelWorkbook.SaveAs(f_tempfiledestinationPath, Microsoft.Office.Interop.Excel.XlFileFormat.xlCSV, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlNoChange, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
@@ -410,7 +410,7 @@ namespace ExcelContactsConverter
                         var limit = 25;
                         using (var reader = new StreamReader(f_tempfiledestinationPath))
                         {
-                            using (var writer = new StreamWriter(demypath1))
+                            using (var writer = new StreamWriter(demoFilePath))
                             {
                                 while ((str = reader.ReadLine()) != null)
                                 {
@@ -464,7 +464,7 @@ namespace ExcelContactsConverter
             {
                 // The first contact of a single-file export is recognised by both counters still
                 // being zero; the parameters built here are kept for every later contact, and only
-                // the item is swapped in at line 437.
+                // the item is swapped in below.
                 if (m_singleFileForAllContacts && m_successCount == 0 && m_failCount == 0)
                 {
                     this.f_objParams = new CreateParamsEx(true, MessageClass.destinationpath);
@@ -487,8 +487,8 @@ namespace ExcelContactsConverter
                     this.f_objParams = new CreateParamsEx(false, MessageClass.destinationpath);
                     (this.f_objParams).DestinationFolderPath = MessageClass.destinationpath;
                     // The file name falls back from full name to first name to last name, then to
-                    // the running export count; only null is tested here, so an empty name is
-                    // handled at line 439.
+                    // m_defaultFileName; only null is tested here, so an empty name is handled
+                    // below.
                     if (p_objContact.FullName != null)
                         (this.f_objParams).DestinationFileNameWithoutExtension = p_objContact.FullName;
                     else if (p_objContact.FirstName != null)
@@ -496,18 +496,18 @@ namespace ExcelContactsConverter
                     else if (p_objContact.LastName != null)
                         (this.f_objParams).DestinationFileNameWithoutExtension = p_objContact.LastName;
                     else
-                        (this.f_objParams).DestinationFileNameWithoutExtension = m_itemExportCount.ToString();
+                        (this.f_objParams).DestinationFileNameWithoutExtension = m_defaultFileName.ToString();
                     (this.f_objParams).ExportInToSingleVcard = false;
                     this.f_objParams.m_CreateSingleVCardFile = false;
                     p_objContact.OutlookVersion = m_vCardVersion;
                 }
                 (this.f_objParams).objGenericMsgItem = p_objContact;
 
-                // An empty name would leave a file with only an extension, so the export count is
-                // used instead, for example "7" for the seventh item.
+                // An empty name would leave a file with only an extension, so m_defaultFileName
+                // ("No Name") is used instead.
                 if (this.f_objParams.DestinationFileNameWithoutExtension == string.Empty)
                 {
-                    this.f_objParams.DestinationFileNameWithoutExtension = m_itemExportCount.ToString();
+                    this.f_objParams.DestinationFileNameWithoutExtension = m_defaultFileName.ToString();
                 }
 
                 // Each contact adds exactly one to either the success count or the fail count; an
@@ -785,9 +785,9 @@ namespace ExcelContactsConverter
         }
         #endregion
 
-        #region toolStripMenuItem1_Click(): Right Click menu for Help.
+        #region helpWebsiteToolStripMenuItem_Click(): Right Click menu for Help.
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void toolStripMenuItem1_Click(object sender, EventArgs e)
+        private void helpWebsiteToolStripMenuItem_Click(object sender, EventArgs e)
         {
             try
             {

@@ -18,7 +18,7 @@ namespace ExcelContactsConverter
     {
         /// <summary>
         /// The caption of btnChange selects the dialog: "Browse" picks an existing .PST file, any
-        /// other caption picks a folder. radioBtbPST_CheckedChanged and changePSTStatus set the
+        /// other caption picks a folder. radioBtnPST_CheckedChanged and changePSTStatus set the
         /// caption, so both strings must stay in step with those methods.
         /// </summary>
         private void btnChange_Click(object sender, EventArgs e)
@@ -137,14 +137,14 @@ namespace ExcelContactsConverter
                         strRemoved = mappedBox.Items[mappedBox.SelectedIndex].ToString();
                         mappedBox.Items.RemoveAt(mappedBox.SelectedIndex);
 
-                        // The arrow occurs once per entry, so lines[0] is the spreadsheet column
-                        // and lines[1] the contact field.
-                        string[] lines = strRemoved.Split(separator, StringSplitOptions.None);
+                        // The arrow occurs once per entry, so parts[0] is the spreadsheet column
+                        // and parts[1] the contact field.
+                        string[] parts = strRemoved.Split(separator, StringSplitOptions.None);
                         // The removed pair leaves dicMapPropertyValue too and returns to both combo
                         // boxes, so the column can be mapped again to any field.
-                        dicMapPropertyValue.Remove(lines[0].Trim());
-                        if (!comboBoxExcelFields.Items.Contains(lines[0].Trim())) comboBoxExcelFields.Items.Add(lines[0].Trim());
-                        if (!comboBoxExportFileFields.Items.Contains(lines[1].Trim())) comboBoxExportFileFields.Items.Add(lines[1].Trim());
+                        dicMapPropertyValue.Remove(parts[0].Trim());
+                        if (!comboBoxExcelFields.Items.Contains(parts[0].Trim())) comboBoxExcelFields.Items.Add(parts[0].Trim());
+                        if (!comboBoxExportFileFields.Items.Contains(parts[1].Trim())) comboBoxExportFileFields.Items.Add(parts[1].Trim());
                         mappedBox.Refresh();
                     }
                     else
@@ -262,7 +262,7 @@ namespace ExcelContactsConverter
             }
         }
 
-        private void radioBtbPST_CheckedChanged(object sender, EventArgs e)
+        private void radioBtnPST_CheckedChanged(object sender, EventArgs e)
         {
             // Each format keeps one shared options control (Instance). Selecting a format's radio
             // button docks that control in the panel. The same handler runs when the button is
@@ -280,7 +280,7 @@ namespace ExcelContactsConverter
                 panelExportOptionSettings.Controls.Clear();
                 PSTFilter.Instance.BringToFront();
             }
-            if (radioBtbPST.Checked)
+            if (radioBtnPST.Checked)
             {
                 // The setting is read from a new PSTFilter rather than from PSTFilter.Instance, so
                 // it reflects only whatever NewFile yields for a fresh object.
@@ -300,7 +300,7 @@ namespace ExcelContactsConverter
             }
             // Leaving the PST format restores the folder picker and enables the button again,
             // since changeDestStatus may have disabled it.
-            if (!radioBtbPST.Checked)
+            if (!radioBtnPST.Checked)
             {
                 if (btnChange.Text == "Browse") btnChange.Text = "Change";
                 if (!btnChange.Enabled) btnChange.Enabled = true;
@@ -393,7 +393,7 @@ namespace ExcelContactsConverter
         }
 
         /// <summary>
-        /// This repeats the PST branch of radioBtbPST_CheckedChanged so that other code can refresh
+        /// This repeats the PST branch of radioBtnPST_CheckedChanged so that other code can refresh
         /// the button caption and m_singleFileForAllContacts.
         /// </summary>
         public void changePSTStatus()

@@ -75,7 +75,7 @@ namespace ExcelContactsConverter
         int m_failCount = 0;
         Mailbox m_Mailbox = null;
         MailboxID m_mailBoxId = null;
-        FolderID m_strFolderId = null;
+        FolderID m_folderId = null;
         string m_strMailboxName = "";
         string m_ReaderID = string.Empty;
         string m_DestFolderPath = string.Empty;
@@ -91,7 +91,7 @@ namespace ExcelContactsConverter
         Dictionary<string, CSVParams> m_CSVheader_content = new Dictionary<string, CSVParams>();
         Dictionary<string, string> m_CSVPARAM = new Dictionary<string, string>();
 
-        string m_itemExportCount = "No Name";
+        string m_defaultFileName = "No Name";
         bool m_isStopProcess = false;
         string m_exportStatus = "In Progess";
 
@@ -124,7 +124,7 @@ namespace ExcelContactsConverter
         private RadioButton radioBtnPDF;
         private RadioButton radioBtnCSV;
         private RadioButton radioBtnvCard;
-        private RadioButton radioBtbPST;
+        private RadioButton radioBtnPST;
         private Panel panelExportOptionSettings;
         private Label SavingLocationPathLbl;
         private Button btnChange;
@@ -167,12 +167,12 @@ namespace ExcelContactsConverter
         private BackgroundWorker backgroundWorkerExport;
         private Label lblDestPath;
         private Label lblExportPercentage;
-        private LinkLabel lblExportPercentage1;
+        private LinkLabel lblDestinationPath;
         private Panel panel2;
         private PictureBox pictureBox1;
         private CheckBox chkBoxAllowEmptyEmailAddress;
         private ToolStripMenuItem AddFiletoolStripMenuItem;
-        private ToolStripMenuItem toolStripMenuItem1;
+        private ToolStripMenuItem helpWebsiteToolStripMenuItem;
         private ToolStripMenuItem checkPrerequisiteToolStripMenuItem;
         private DataGridViewTextBoxColumn Column1;
         private DataGridViewTextBoxColumn Column2;
@@ -404,10 +404,10 @@ namespace ExcelContactsConverter
                 DataGridViewColumn col = new DataGridViewColumn();
                 col.Width = 60;
                 col.SortMode = DataGridViewColumnSortMode.NotSortable;
-                DataGridViewCell templet = new DataGridViewTextBoxCell();
-                templet.Style.BackColor = Color.LightCyan;
-                templet.Style.SelectionBackColor = Color.FromArgb(128, 255, 255);
-                col.CellTemplate = templet;
+                DataGridViewCell template = new DataGridViewTextBoxCell();
+                template.Style.BackColor = Color.LightCyan;
+                template.Style.SelectionBackColor = Color.FromArgb(128, 255, 255);
+                col.CellTemplate = template;
                 dataGridView1.Columns.Add(col);
             }
             catch (Exception ex)
@@ -464,7 +464,7 @@ namespace ExcelContactsConverter
                         btnClose.Visible = true;
                         btnStop.Visible = true;
                         btnHome.Visible = true;
-                        lblExportPercentage1.Text = textBoxSavingLocationPath.Text;
+                        lblDestinationPath.Text = textBoxSavingLocationPath.Text;
 
                         if (m_IsDemoVersion)
                             SysUtil.ShowAlert(strCompany, strProductName, "This Demo Version will export only 25 items.", Choice.OK, IconType.Information);
@@ -490,7 +490,7 @@ namespace ExcelContactsConverter
                         EnableTab(tabPageExportSettings, true);
                         tabControl.SelectedIndex = 1;
                         
-                        if (radioBtbPST.Checked == true)
+                        if (radioBtnPST.Checked == true)
                         {
                             // PSTFilter.Instance is a shared control; it is added only if not
                             // already hosted. The else branch clears the panel of anything else
@@ -509,7 +509,7 @@ namespace ExcelContactsConverter
                                 PSTFilter.Instance.BringToFront();
 
                             }
-                            if (radioBtbPST.Checked)
+                            if (radioBtnPST.Checked)
                             {
                                 // A new PSTFilter is created only to read NewFile; the value is
                                 // taken from this fresh object, not from the hosted Instance.
@@ -543,8 +543,8 @@ namespace ExcelContactsConverter
                         btnNext.Text = "Convert";
                         if (radioBtnHTML.Checked)
                         {
-                            HTMLFilter objHTMLHTMLFilter = new HTMLFilter();
-                            m_singleFileForAllContacts = objHTMLHTMLFilter.SingleFile;
+                            HTMLFilter objHTMLFilter = new HTMLFilter();
+                            m_singleFileForAllContacts = objHTMLFilter.SingleFile;
                         }
                         if (radioBtnTXT.Checked)
                         {
@@ -847,7 +847,7 @@ namespace ExcelContactsConverter
                 // Export Settings again.
                 stepCount = 1;
 
-                if (radioBtbPST.Checked == true)
+                if (radioBtnPST.Checked == true)
                 {
                     if (panelExportOptionSettings.Controls.Contains(PSTFilter.Instance) == false)
                     {
@@ -864,7 +864,7 @@ namespace ExcelContactsConverter
                         PSTFilter.Instance.BringToFront();
 
                     }
-                    if (radioBtbPST.Checked)
+                    if (radioBtnPST.Checked)
                     {
                         PSTFilter objPSTFilter = new PSTFilter();
                         m_singleFileForAllContacts = objPSTFilter.NewFile;
