@@ -276,9 +276,9 @@ namespace ExcelContactsConverter
                                     {
                                         // The comparison ignores case. "female" maps to 1, "male"
                                         // to 2, and any other text, including empty, maps to 0.
-                                        if (excelColumnValue.ToLower().ToString() == "female")
+                                        if (excelColumnValue.ToLower() == "female")
                                             genderValue = 1;
-                                        else if (excelColumnValue.ToLower().ToString() == "male")
+                                        else if (excelColumnValue.ToLower() == "male")
                                             genderValue = 2;
                                         else
                                             genderValue = 0;

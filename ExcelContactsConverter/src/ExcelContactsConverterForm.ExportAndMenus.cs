@@ -241,8 +241,7 @@ namespace ExcelContactsConverter
                 // The percentage has to lie within the bar's minimum and maximum, otherwise the
                 // setter throws and the update is only logged.
                 progressBarExport.Value = e.ProgressPercentage;
-                string perc = progressBarExport.Value.ToString();
-                lblExportPercentage.Text = perc + "%";
+                lblExportPercentage.Text = progressBarExport.Value + "%";
                 try
                 {
                     // The grid always holds a single summary row, rebuilt on each progress report.
@@ -468,46 +467,46 @@ namespace ExcelContactsConverter
                 if (m_singleFileForAllContacts && m_successCount == 0 && m_failCount == 0)
                 {
                     this.f_objParams = new CreateParamsEx(true, MessageClass.destinationpath);
-                    (this.f_objParams).DestinationFolderPath = MessageClass.destinationpath;
-                    (this.f_objParams).DestinationFileNameWithoutExtension = "PrinoVexContacts";
-                    (this.f_objParams).ExportInToSingleVcard = true;
+                    this.f_objParams.DestinationFolderPath = MessageClass.destinationpath;
+                    this.f_objParams.DestinationFileNameWithoutExtension = "PrinoVexContacts";
+                    this.f_objParams.ExportInToSingleVcard = true;
                     this.f_objParams.m_CreateSingleVCardFile = true;
                     p_objContact.OutlookVersion = m_vCardVersion;
                 }
                 else if (m_singleFileForAllContacts && m_objExportInfo.ExpAs == ExportAS.VCard)
                 {
                     this.f_objParams = new CreateParamsEx(true, MessageClass.destinationpath);
-                    (this.f_objParams).DestinationFolderPath = MessageClass.destinationpath;
-                    (this.f_objParams).ExportInToSingleVcard = true;
+                    this.f_objParams.DestinationFolderPath = MessageClass.destinationpath;
+                    this.f_objParams.ExportInToSingleVcard = true;
                     this.f_objParams.m_CreateSingleVCardFile = true;
                     p_objContact.OutlookVersion = m_vCardVersion;
                 }
                 else if (!m_singleFileForAllContacts)
                 {
                     this.f_objParams = new CreateParamsEx(false, MessageClass.destinationpath);
-                    (this.f_objParams).DestinationFolderPath = MessageClass.destinationpath;
+                    this.f_objParams.DestinationFolderPath = MessageClass.destinationpath;
                     // The file name falls back from full name to first name to last name, then to
                     // m_defaultFileName; only null is tested here, so an empty name is handled
                     // below.
                     if (p_objContact.FullName != null)
-                        (this.f_objParams).DestinationFileNameWithoutExtension = p_objContact.FullName;
+                        this.f_objParams.DestinationFileNameWithoutExtension = p_objContact.FullName;
                     else if (p_objContact.FirstName != null)
-                        (this.f_objParams).DestinationFileNameWithoutExtension = p_objContact.FirstName;
+                        this.f_objParams.DestinationFileNameWithoutExtension = p_objContact.FirstName;
                     else if (p_objContact.LastName != null)
-                        (this.f_objParams).DestinationFileNameWithoutExtension = p_objContact.LastName;
+                        this.f_objParams.DestinationFileNameWithoutExtension = p_objContact.LastName;
                     else
-                        (this.f_objParams).DestinationFileNameWithoutExtension = m_defaultFileName.ToString();
-                    (this.f_objParams).ExportInToSingleVcard = false;
+                        this.f_objParams.DestinationFileNameWithoutExtension = m_defaultFileName;
+                    this.f_objParams.ExportInToSingleVcard = false;
                     this.f_objParams.m_CreateSingleVCardFile = false;
                     p_objContact.OutlookVersion = m_vCardVersion;
                 }
-                (this.f_objParams).objGenericMsgItem = p_objContact;
+                this.f_objParams.objGenericMsgItem = p_objContact;
 
                 // An empty name would leave a file with only an extension, so m_defaultFileName
                 // ("No Name") is used instead.
                 if (this.f_objParams.DestinationFileNameWithoutExtension == string.Empty)
                 {
-                    this.f_objParams.DestinationFileNameWithoutExtension = m_defaultFileName.ToString();
+                    this.f_objParams.DestinationFileNameWithoutExtension = m_defaultFileName;
                 }
 
                 // Each contact adds exactly one to either the success count or the fail count; an
@@ -670,8 +669,8 @@ namespace ExcelContactsConverter
                         {
                             // The dictionary keeps the first match for each Excel column; it was
                             // cleared with the list above, so it holds only the pairs shown.
-                            if (!dicMapPropertyValue.ContainsKey(item.ToString()))
-                                dicMapPropertyValue.Add(item.ToString(), secondItem.ToString());
+                            if (!dicMapPropertyValue.ContainsKey(item))
+                                dicMapPropertyValue.Add(item, secondItem);
 
                             if (!mappedBox.Items.Contains(item + "     --------->     " + secondItem))
                             {

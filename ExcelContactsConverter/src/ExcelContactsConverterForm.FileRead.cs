@@ -1,5 +1,3 @@
-#region
-
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -13,8 +11,6 @@ using Application = Microsoft.Office.Interop.Excel.Application;
 using DataTable = System.Data.DataTable;
 using Point = System.Drawing.Point;
 using WriterCommon = TORTEZA.Writer.SysWriterCommon;
-
-#endregion
 
 namespace ExcelContactsConverter
 {
@@ -78,11 +74,11 @@ namespace ExcelContactsConverter
                             string columnString = excelRange.Cells[1, column].Value2.ToString();
                             // A repeated header name makes Columns.Add throw before the lists are
                             // updated, so duplicates are left out of every collection.
-                            dt.Columns.Add(excelRange.Cells[1, column].Value2.ToString());
+                            dt.Columns.Add(columnString);
                             tableColumns.Add(column);
-                            if (excelRange.Cells[1, column].Value2.ToString() != null)
+                            if (columnString != null)
                             {
-                                lstExcelItems.Add(excelRange.Cells[1, column].Value2.ToString());
+                                lstExcelItems.Add(columnString);
                                 m_CSVPARAM.Add(columnString, columnString);
                             }
                         }
@@ -100,8 +96,7 @@ namespace ExcelContactsConverter
                 {
                 }
                 var percentComplete = 0;
-                var percent_increment = nRows;
-                for (var rowNumber = 2; rowNumber <= percent_increment; rowNumber++)
+                for (var rowNumber = 2; rowNumber <= nRows; rowNumber++)
                 {
                     var row = dt.NewRow();
                     // rowCounter indexes the DataTable columns and only advances after a cell is
@@ -127,7 +122,7 @@ namespace ExcelContactsConverter
                         catch (Exception)
                         {
                         }
-                    var intCompleted = CalculatePercentComplete(percent_increment, dt.Rows.Count);
+                    var intCompleted = CalculatePercentComplete(nRows, dt.Rows.Count);
                     // Progress is reported only when the whole percentage rises, which avoids a
                     // flood of identical updates.
                     if (percentComplete < intCompleted)
@@ -141,7 +136,6 @@ namespace ExcelContactsConverter
                 // from the worker thread.
                 Invoke(new MethodInvoker(() =>
                 {
-                    dtResults = new DataTable();
                     dtResults = dt.Copy();
                 }));
                 backgroundWorkerFileRead.ReportProgress(100);

@@ -86,7 +86,6 @@ namespace ExcelContactsConverter
                         comboBoxExcelFields.Refresh();
                         try
                         {
-                            int idx = comboBoxExcelFields.SelectedIndex;
                             comboBoxExcelFields.SelectedIndex = comboBoxExcelFields.SelectedIndex + 1;
                         }
                         catch (Exception ex)
@@ -96,8 +95,6 @@ namespace ExcelContactsConverter
                         comboBoxExportFileFields.Refresh();
                         try
                         {
-
-                            int idx1 = comboBoxExportFileFields.SelectedIndex;
                             comboBoxExportFileFields.SelectedIndex = comboBoxExportFileFields.SelectedIndex + 1;
                         }
                         catch (Exception ex)
@@ -241,7 +238,7 @@ namespace ExcelContactsConverter
                         // without padding.
                         if (item.IndexOf(",") < 0)
                             continue;
-                        mappedBox.Items.Add(Regex.Replace(item.ToString(), ",", "--------->"));
+                        mappedBox.Items.Add(Regex.Replace(item, ",", "--------->"));
                         // The key is everything before the first comma and the value everything
                         // after the last one, so a line with more than two fields drops the middle
                         // fields.

@@ -51,9 +51,8 @@ namespace ExcelContactsConverter
                 excelWorksheet = (_Worksheet)excelWorkbook.Sheets[1];
                 excelRange = excelWorksheet.UsedRange;
                 // Interop Cells, Rows and Columns are 1-based, and row 1 holds the headers.
-                int rowCountLocal = excelRange.Rows.Count;
-                rowCount = rowCountLocal;
-                TotalItemCount = rowCountLocal - 1;
+                rowCount = excelRange.Rows.Count;
+                TotalItemCount = rowCount - 1;
                 int colCount = excelRange.Columns.Count;
                 // The sheet columns that have a table column, in order.
                 var tableColumns = new List<int>();
@@ -114,7 +113,6 @@ namespace ExcelContactsConverter
                     dt.Rows.Add(row);
                 }
             }
-            catch (Exception) { throw; }
             finally
             {
                 // The table holds what was read, so the spreadsheet is closed and released before
