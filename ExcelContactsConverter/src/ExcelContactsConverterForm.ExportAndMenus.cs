@@ -32,7 +32,7 @@ namespace ExcelContactsConverter
 
     public partial class ExcelContactsConverterForm : Form
     {
-        #region CreateWriterInfo() : Creating Writer Info on the basis of Radio button Checked.
+        #region WriterInfo() : Creating Writer Info on the basis of Radio button Checked.
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void WriterInfo()
         {
@@ -114,7 +114,7 @@ namespace ExcelContactsConverter
         #endregion
 
 
-        #region getClassNameFromWriterXMLFile() : get Class Name From Writer XML File.
+        #region GetClassNameFromWriterXMLFile() : Get Class Name From Writer XML File.
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void GetClassNameFromWriterXMLFile(string p_WriterName, out string p_FactoryClassName, out string p_DllName,string p_Version)
         {
@@ -189,7 +189,7 @@ namespace ExcelContactsConverter
         #endregion
 
 
-        #region getWriterObj() : Get Writer Object.
+        #region GetWriterObj() : Get Writer Object.
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool GetWriterObj(ExportInfo p_objExportInfo, string p_WriterFactoryClass, string p_WriterDllPath, WriterManager p_WriterManagerObj, object[] p_objParams)
         {
@@ -215,7 +215,7 @@ namespace ExcelContactsConverter
         #endregion
 
 
-        #region Export Funcationality
+        #region Export Functionality
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void backgroundWorkerExport_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -718,7 +718,7 @@ namespace ExcelContactsConverter
             }
         }
         #endregion
-        #region aboutToolStripMenuItem_Click(): Right Click menu for AboutUs Link.
+        #region aboutUsToolStripMenuItem_Click(): Right Click menu for AboutUs Link.
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void aboutUsToolStripMenuItem_Click(object sender, EventArgs e)
         {

@@ -261,7 +261,7 @@ namespace ExcelContactsConverter
         public void doSplash()
         {
 
-            string cn = "doSplash";
+            string f_strMethodName = "doSplash";
 
             try
             {
@@ -279,7 +279,7 @@ namespace ExcelContactsConverter
             {
                 // A failure showing the splash is logged and swallowed so startup continues
                 // without it.
-                m_objLogFile.Error("PrinoVex Excel Contacts Converter " + cn, ex);
+                m_objLogFile.Error("PrinoVex Excel Contacts Converter " + f_strMethodName, ex);
                 m_objLogFile.Error("StackTrace: " + ex.StackTrace);
             }
         }
