@@ -560,8 +560,6 @@ namespace ExcelContactsConverter
                         // directly.
                         if (m_objExportInfo.ExpAs == ExportAS.PST && m_singleFileForAllContacts)
                             path = MessageClass.destinationpath + "\\PrinoVexContact";
-                        else if (m_objExportInfo.ExpAs == ExportAS.PST && !m_singleFileForAllContacts)
-                            path = MessageClass.destinationpath;
                         else
                             path = MessageClass.destinationpath;
 
