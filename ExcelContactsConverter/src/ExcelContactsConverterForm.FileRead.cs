@@ -102,11 +102,9 @@ namespace ExcelContactsConverter
                     // rowCounter indexes the DataTable columns and only advances after a cell is
                     // written. Skipped header columns do not take a slot.
                     rowCounter = 0;
-                    for (var column = 1; column <= nCols; column++)
+                    foreach (var column in tableColumns)
                         try
                         {
-                            if (!tableColumns.Contains(column))
-                                continue;
                             // Empty cells are stored as an empty string rather than DBNull.
                             if (excelRange.Cells[rowNumber, column] != null && excelRange.Cells[rowNumber, column].Value2 != null)
                             {

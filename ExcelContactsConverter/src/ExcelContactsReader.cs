@@ -83,12 +83,10 @@ namespace ExcelContactsConverter
                     rowCounter = 0;
                     // rowCounter advances only after a value is stored, so values fill the table's
                     // columns in order; a column without a table column is passed over.
-                    for (int col = 1; col <= colCount; col++)
+                    foreach (int col in tableColumns)
                     {
                         try
                         {
-                            if (!tableColumns.Contains(col))
-                                continue;
                             if (excelRange.Cells[rw, col] != null && excelRange.Cells[rw, col].Value2 != null)
                             {
                                 row[rowCounter] = excelRange.Cells[rw, col].Value2.ToString();
