@@ -28,20 +28,6 @@ namespace ExcelContactsConverter
             int percentage = 0;
             // Sheet rows 2 to the last row of the used range are read.
             int rowCount = 0;
-            // The finally below releases what a call opened and resets TotalItemCount, so no
-            // earlier call leaves anything here to release.
-            if (TotalItemCount > 0)
-            {
-                GC.Collect();
-                GC.WaitForPendingFinalizers();
-                Marshal.ReleaseComObject(excelRange);
-                Marshal.ReleaseComObject(excelWorksheet);
-                // Passing 0 closes the workbook without saving changes.
-                excelWorkbook.Close(0, Type.Missing, Type.Missing);
-                Marshal.ReleaseComObject(excelWorkbook);
-                excelApp.Quit();
-                Marshal.ReleaseComObject(excelApp);
-            }
             try
             {
                 dt = new DataTable();
@@ -114,7 +100,7 @@ namespace ExcelContactsConverter
             finally
             {
                 // The table holds what was read, so the spreadsheet is closed and released before
-                // returning, after a failure too, and the next call has nothing left to release.
+                // returning, after a failure too.
                 if (excelWorkbook != null) excelWorkbook.Close(0, Type.Missing, Type.Missing);
                 if (excelApp != null) excelApp.Quit();
                 foreach (object comObject in new object[] { excelRange, excelWorksheet, excelWorkbook, excelApp })
@@ -123,7 +109,6 @@ namespace ExcelContactsConverter
                 excelWorksheet = null;
                 excelWorkbook = null;
                 excelApp = null;
-                TotalItemCount = 0;
             }
             return dt;
         }
